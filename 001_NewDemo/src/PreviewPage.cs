@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace NewDemo
+{
+    public partial class PreviewPage : UserControl
+    {
+    }
+}
