@@ -16,7 +16,7 @@ namespace CommandLineTool
                 errorInfo = "ERROR: Source file \"" + inputFilePath + "\" doesn't exist. [40]";
                 return;
             }
-            outputFilePath = outputFilePath.Trim(Path.DirectorySeparatorChar);
+            outputFilePath = outputFilePath.TrimEnd(Path.DirectorySeparatorChar);
             if (Directory.Exists(outputFilePath))
             {
                 string filename = Path.GetFileNameWithoutExtension(inputFilePath);
