@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using NewDemo.Logging;
 using NewDemo;
-using NewDemo.Controllers;
 
 namespace NewDemo
 {

@@ -1,5 +1,4 @@
 using NewDemo.Logging;
-using NewDemo.Presenters;
 using NewDemo.Properties;
 using NewDemo.Utility;
 using System;

@@ -7,7 +7,7 @@ namespace NewDemo.Utility
   internal static class GraphicsExtension
   {
     ///<summary>Draw a rounded rectangle with radius 'r'</summary>
-    public static void FillRoundedRectangle(Graphics g, Brush brush, Rectangle rect, int r)
+    public static void FillRoundedRectangle(this Graphics g, Brush brush, Rectangle rect, int r)
     {
       // The smoothing mode stays set on the caller's Graphics after this returns.
       g.SmoothingMode=SmoothingMode.AntiAlias;

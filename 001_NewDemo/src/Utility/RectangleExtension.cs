@@ -7,7 +7,7 @@ namespace NewDemo.Utility
   internal static class RectangleExtension
   {
     ///<summary>Create a rectangle concentric to the given rectangle</summary>
-    public static Rectangle CreateConcentric(Rectangle baseRect,Size size)
+    public static Rectangle CreateConcentric(this Rectangle baseRect,Size size)
     {
       var center = new PointF(baseRect.X+0.5f*baseRect.Width, baseRect.Y+0.5f*baseRect.Height);
       // Example: base (0,0,10,10) and size 4x4 give centre (5,5) and location (3,3).
@@ -15,7 +15,7 @@ namespace NewDemo.Utility
     }
     
     ///<summary>Move the rectangle completely inside the given frame (takes precedence regarding the size of the rectangle individual edges)</summary>
-    public static void MoveInside(ref Rectangle rect, Rectangle frame)
+    public static void MoveInside(this ref Rectangle rect, Rectangle frame)
     {
       // If rect is larger than frame, the later Min wins: right and bottom edges stay inside, left
       // and top stick out.
@@ -29,7 +29,7 @@ namespace NewDemo.Utility
     /// Each part is rounded on its own, so the projected Right may differ by one from projecting
     /// rect.Right.
     /// </summary>
-    public static Rectangle Project(Rectangle rect,Rectangle sourceSystem,Rectangle targetSystem)
+    public static Rectangle Project(this Rectangle rect,Rectangle sourceSystem,Rectangle targetSystem)
     {
       return new Rectangle(projectX(rect.Left,sourceSystem,targetSystem),
                            projectY(rect.Top,sourceSystem,targetSystem),
