@@ -58,7 +58,7 @@ namespace NewDemo
 		/// <param name="inputPath">Path to a directory whose files will be processed.</param>
 		/// <param name="outputPath">Path of the output directory (can be empty if replaceSourceFiles is true).</param>
 		/// <param name="replaceSourceFiles">Determines whether the input files will be replaced.</param>
-		/// <param name="mode">The scaling mode ('% (scale factor), 'r (scale by rows), 'c' (scale by columns)).</param>
+		/// <param name="mode">The scaling mode, as scale.exe reads it ('s' (scaling in percent), 'w' (width), 'h' (height)).</param>
 		/// <param name="value">Scaling value.</param>
 		/// <param name="format">Format of the output file (if not replacing source files).</param>
 		public BulkProcessor(string inputPath, string outputPath, bool replaceSourceFiles, char mode, string value,
@@ -147,7 +147,7 @@ namespace NewDemo
 
 			string processPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 			Process scaleEXE = new Process();
-			scaleEXE.StartInfo.FileName = processPath + @"\scale.exe";
+			scaleEXE.StartInfo.FileName = Path.Combine(processPath, "scale.exe");
 			if (this.replaceSourceFiles == true)
 			{
 				scaleEXE.StartInfo.Arguments = quoteArgument(filePath) + modeValue + " -b -m ";
