@@ -19,7 +19,7 @@ namespace NewDemo.Tests
             Directory.CreateDirectory(Folder);
         }
 
-        public void Dispose()
+        public virtual void Dispose()
         {
             Directory.Delete(Folder, true);
         }
