@@ -111,18 +111,21 @@ namespace NewDemo
 
     private void showProgress()
     {
-      labelProgress.Text = string.Format("{0} of {1} files done, {2} failed, {3:hh\\:mm\\:ss} elapsed.",
-        processor.DoneCount, processor.TotalCount, processor.FailedCount, processor.CurrentTime - processor.StartTime);
+      showProgress(processor.DoneCount, processor.CurrentTime - processor.StartTime, "");
+    }
+
+    private void showProgress(int done, TimeSpan elapsed, string end)
+    {
+      labelProgress.Text = string.Format("{0} of {1} files done, {2} failed, {3:hh\\:mm\\:ss} elapsed.{4}",
+        done, processor.TotalCount, processor.FailedCount, elapsed, end);
     }
 
     private void runDone()
     {
       setRunning(false);
-      if (cancelled)
-        labelProgress.Text += " Cancelled.";
-      else
-        labelProgress.Text = string.Format("{0} of {0} files done, {1} failed, {2:hh\\:mm\\:ss} elapsed.",
-          processor.TotalCount, processor.FailedCount, DateTime.Now - processor.StartTime);
+      // DoneCount leaves out the file that was being processed when the run ended.
+      showProgress(cancelled ? Math.Min(processor.DoneCount + 1, processor.TotalCount) : processor.TotalCount,
+        DateTime.Now - processor.StartTime, cancelled ? " Cancelled." : "");
       if (processor.Report.Count > 0)
         textBoxReport.Lines = processor.Report.ToArray();
       else if (!cancelled)
