@@ -1,6 +1,9 @@
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using NewDemo.CommonControls;
@@ -155,16 +158,29 @@ namespace NewDemo.Tests
         [Fact]
         public void SettingsAreWrittenWhenTheMainWindowClosesAndReadAtTheNextStart()
         {
-            Settings.Num[Settings.Scaling] = 321;
-            MainForm.Close();
-            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\A Sharper Scaling"))
-                Assert.Equal(321, key.GetValue(Settings.Scaling));
+            // The user's own settings are put back afterwards.
+            const string path = @"Software\A Sharper Scaling";
+            Dictionary<string, object> saved;
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(path))
+                saved = key.GetValueNames().ToDictionary(name => name, name => key.GetValue(name));
+            try
+            {
+                Settings.Num[Settings.Scaling] = 321;
+                MainForm.Close();
+                using (RegistryKey key = Registry.CurrentUser.OpenSubKey(path))
+                    Assert.Equal(321, key.GetValue(Settings.Scaling));
 
-            Settings.Num[Settings.Scaling] = 200;
-            typeof(Settings).GetMethod("loadFromRegistry", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, null);
-            Assert.Equal(321, Settings.Num[Settings.Scaling]);
-            Settings.Num[Settings.Scaling] = 200;
-            Settings.SaveToRegistry();
+                Settings.Num[Settings.Scaling] = 200;
+                typeof(Settings).GetMethod("loadFromRegistry", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+                Assert.Equal(321, Settings.Num[Settings.Scaling]);
+            }
+            finally
+            {
+                Registry.CurrentUser.DeleteSubKeyTree(path, false);
+                using (RegistryKey key = Registry.CurrentUser.CreateSubKey(path))
+                    foreach (KeyValuePair<string, object> value in saved)
+                        key.SetValue(value.Key, value.Value);
+            }
         }
     }
 }
