@@ -81,10 +81,10 @@ namespace NewDemo
 				{
 					int newValue = *p;
 
-					// The scaled difference is added once. With a value of 150, a baseLine of 100
-					// and a strength of 256, the result is 200; a strength of 0 leaves the value
-					// unchanged. The shift rounds down, so -3*128 >> 8 gives -2.
-					newValue += (newValue - baseLine.pixels[k]) * strength >> 8;
+					// The difference from baseLine is scaled. With a value of 150, a baseLine of 100
+					// and a strength of 256, the result stays 150; 512 gives 200 and 128 gives 125.
+					// The shift rounds down, so -3*128 >> 8 gives -2.
+					newValue = baseLine.pixels[k] + ((newValue - baseLine.pixels[k]) * strength >> 8);
 
 					// ограничиваем результат
 					if (newValue < 0) *p = 0;
