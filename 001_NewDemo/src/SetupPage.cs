@@ -361,6 +361,7 @@ public partial class SetupPage : UserControl {
 					textBoxHeight.Text = newTargetSize.Height.ToString();
 					Job.TargetSize = newTargetSize;
 					calculateFactor();
+					sizingInputState = SizingInputState.Ok;
 				} else if (sizingMode == SizingMode.SelectionAndStrictTarget) {
 					// If the selection does not fit the image, this falls back to the largest one
 					// that does instead of rejecting the input. The state stays Ok.
@@ -407,6 +408,7 @@ public partial class SetupPage : UserControl {
 					textBoxWidth.Text = newTargetSize.Width.ToString();
 					Job.TargetSize = newTargetSize;
 					calculateFactor();
+					sizingInputState = SizingInputState.Ok;
 				} else if (sizingMode == SizingMode.SelectionAndStrictTarget) {
 					Job.TargetSize = newTargetSize;
 					sizingInputState = calculateSelection();
@@ -516,7 +518,14 @@ public partial class SetupPage : UserControl {
 			Settings.Text["SourceFolder"] = Path.GetDirectoryName(openFileDialog.FileName);
 			Job.ReleaseAll();
 			cropSelector.Image = null;
-			Bitmap image = new Bitmap(openFileDialog.FileName);
+			Bitmap image;
+			try {
+				image = new Bitmap(openFileDialog.FileName);
+			} catch (Exception) {
+				uninitialize();
+				MessageBox.Show("The file contains no readable image.", "A Sharper Scaling", MessageBoxButtons.OK, MessageBoxIcon.Information);
+				return;
+			}
 			if (Job.IsCompatibleImage(image)) {
 				setInputImage(image, openFileDialog.FileName, false, "");
 			} else {
@@ -560,7 +569,8 @@ public partial class SetupPage : UserControl {
 	}
 
 	private void buttonInfo_Pressed(ThemeButton obj) {
-		new AboutDialog().ShowDialog();
+		using (AboutDialog about = new AboutDialog())
+			about.ShowDialog();
 	}
 
 
