@@ -76,6 +76,7 @@ namespace NewDemo
 				for (int i = 0; i < slices.Length; i++)
 				{
 					slices[i].done.WaitOne();
+					slices[i].done.Close();
 				}
 			}
 		}
@@ -128,9 +129,8 @@ namespace NewDemo
 		unsafe public void Apply(ref Bitmap source, ref Bitmap target, Rectangle sourceRect, Size targetSize, bool releaseSource)
 		{
 			// Widens the selection by up to border1 source pixels on each side to give the scaler
-			// context. The margin arithmetic counts each extra source pixel as two target pixels,
-			// so context plus padding totals border2 target pixels per side. For example, X = 3
-			// gives 3 context pixels and 8 - 6 = 2 padding pixels.
+			// context. The padding counts each missing source pixel as two target pixels. For
+			// example, X = 3 gives 3 context pixels and 8 - 6 = 2 padding pixels.
 			Rectangle processRect = sourceRect;
 			// width of border around source 
 			int border1x = border2, border2x = border2;
@@ -276,10 +276,13 @@ namespace NewDemo
 			using (Graphics g = Graphics.FromImage(target))
 			{
 				g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
-				// Crops border2 pixels from every side and resamples the rest to exactly
-				// targetSize, absorbing the rounding of TargetWidth and TargetHeight.
-				g.DrawImage(scaled, new Rectangle(0, 0, targetSize.Width, targetSize.Height),
-					new Rectangle(border2, border2, scaled.Width - 2 * border2, scaled.Height - 2 * border2),
+				// Crops the padding and the context from every side and resamples what is left,
+				// sourceRect, to exactly targetSize, absorbing the rounding of TargetWidth and
+				// TargetHeight.
+				double scaleX = (double)parameters.TargetWidth / processRect.Width, scaleY = (double)parameters.TargetHeight / processRect.Height;
+				g.DrawImage(scaled, new RectangleF(0, 0, targetSize.Width, targetSize.Height),
+					new RectangleF((float)(border1x + (sourceRect.X - processRect.X) * scaleX), (float)(border1y + (sourceRect.Y - processRect.Y) * scaleY),
+						(float)(sourceRect.Width * scaleX), (float)(sourceRect.Height * scaleY)),
 					GraphicsUnit.Pixel);
 			}
 		}
