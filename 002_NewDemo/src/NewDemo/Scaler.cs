@@ -62,6 +62,7 @@ namespace NewDemo
                 for (int i = 0; i < slices.Length; i++)
                 {
                     slices[i].done.WaitOne();
+                    slices[i].done.Close();
                 }
             }
         }
