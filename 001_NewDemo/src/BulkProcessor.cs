@@ -146,26 +146,28 @@ namespace NewDemo
 			}
 
 			string processPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-			Process scaleEXE = new Process();
-			scaleEXE.StartInfo.FileName = Path.Combine(processPath, "scale.exe");
-			if (this.replaceSourceFiles == true)
+			using (Process scaleEXE = new Process())
 			{
-				scaleEXE.StartInfo.Arguments = quoteArgument(filePath) + modeValue + " -b -m ";
+				scaleEXE.StartInfo.FileName = Path.Combine(processPath, "scale.exe");
+				if (this.replaceSourceFiles == true)
+				{
+					scaleEXE.StartInfo.Arguments = quoteArgument(filePath) + modeValue + " -b -m ";
+				}
+				else
+				{
+					scaleEXE.StartInfo.Arguments = quoteArgument(filePath) + " " + quoteArgument(this.outputPath) + modeValue + formatString + " -o -m ";
+				}
+				// Redirecting output requires UseShellExecute to be false.
+				scaleEXE.StartInfo.UseShellExecute = false;
+				scaleEXE.StartInfo.RedirectStandardOutput = true;
+				scaleEXE.StartInfo.CreateNoWindow = true;
+				scaleEXE.Start();
+				// Read all output before waiting for exit; waiting first could deadlock once the child
+				// fills the pipe buffer.
+				string output = scaleEXE.StandardOutput.ReadToEnd();
+				scaleEXE.WaitForExit();
+				return output;
 			}
-			else
-			{
-				scaleEXE.StartInfo.Arguments = quoteArgument(filePath) + " " + quoteArgument(this.outputPath) + modeValue + formatString + " -o -m ";
-			}
-			// Redirecting output requires UseShellExecute to be false.
-			scaleEXE.StartInfo.UseShellExecute = false;
-			scaleEXE.StartInfo.RedirectStandardOutput = true;
-			scaleEXE.StartInfo.CreateNoWindow = true;
-			scaleEXE.Start();
-			// Read all output before waiting for exit; waiting first could deadlock once the child
-			// fills the pipe buffer.
-			string output = scaleEXE.StandardOutput.ReadToEnd();
-			scaleEXE.WaitForExit();
-			return output;
 		}
 
 		/// <summary>

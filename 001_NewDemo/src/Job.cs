@@ -84,10 +84,9 @@ namespace NewDemo
 			// must not dispose it.
 			if (InputImage != null)
 			{
-				// The empty lock waits until any thread holding a lock on the old bitmap releases
-				// it, so the bitmap is not disposed while that thread is still using it.
-				lock (InputImage) { }
-				InputImage.Dispose();
+				// The bitmap is disposed under its lock, so it is not disposed while a thread that
+				// holds the lock is still using it.
+				lock (InputImage) { InputImage.Dispose(); }
 			}
 			InputImage = image;
 			InputImagePath = imagePath;
@@ -99,9 +98,8 @@ namespace NewDemo
 		{
 			if (InputImage != null)
 			{
-				// Waits for any current lock holder before disposing, as in setInputImage.
-				lock (InputImage) { }
-				InputImage.Dispose();
+				// Disposes under the lock, as in setInputImage.
+				lock (InputImage) { InputImage.Dispose(); }
 				InputImage = null;
 			}
 		}

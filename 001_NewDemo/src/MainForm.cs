@@ -60,7 +60,8 @@ namespace NewDemo
       // The main window stays hidden while the modal dialog runs. ShowDialog returns only after
       // the dialog closes.
       Hide();
-      new BulkProcessingDialog().ShowDialog();
+      using (BulkProcessingDialog dialog = new BulkProcessingDialog())
+        dialog.ShowDialog();
       Show();
       BringToFront();
     }

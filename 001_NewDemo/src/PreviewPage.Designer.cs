@@ -341,7 +341,8 @@ namespace NewDemo
 
         private void buttonInfo_Pressed(CommonControls.ThemeButton obj)
         {
-            new AboutDialog().ShowDialog();
+            using (AboutDialog about = new AboutDialog())
+                about.ShowDialog();
         }
 
         private void switchViewButton_Pressed(CommonControls.ThemeButton obj)

@@ -29,8 +29,17 @@ namespace NewDemo.CommonControls
       {
         color=value;
         // A SolidBrush's colour is fixed once created, so a new brush is needed.
+        brush.Dispose();
         brush = new SolidBrush(color);
+        Invalidate();
       }
+    }
+
+    protected override void Dispose(bool disposing)
+    {
+      if (disposing)
+        brush.Dispose();
+      base.Dispose(disposing);
     }
 
     protected virtual void DoPaint(object sender, PaintEventArgs e)

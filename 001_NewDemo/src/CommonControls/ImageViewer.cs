@@ -23,9 +23,9 @@ namespace NewDemo.CommonControls
     {
       InitializeComponent();
 
-      // The animation thread is a foreground thread looping until Dispose sets stopShowWaitThread,
-      // so it keeps the process alive until the control is disposed.
-      new Thread(ShowWait).Start();
+      // The animation thread loops until Dispose sets stopShowWaitThread. It is a background
+      // thread, so a viewer that is never disposed does not keep the process alive.
+      new Thread(ShowWait) { IsBackground = true }.Start();
     }
 
     const int nWaitTotal = 8;

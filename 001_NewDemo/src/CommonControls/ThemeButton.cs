@@ -57,6 +57,8 @@ namespace NewDemo.CommonControls
       set
       {
         color = value;
+        if (brush != null)
+          brush.Dispose();
         brush = new SolidBrush(color);
       }
     }
@@ -71,6 +73,8 @@ namespace NewDemo.CommonControls
       set
       {
         pressedColor = value;
+        if (pressedBrush != null)
+          pressedBrush.Dispose();
         pressedBrush = new SolidBrush(pressedColor);
       }
     }
@@ -85,6 +89,8 @@ namespace NewDemo.CommonControls
       set
       {
         hoverColor = value;
+        if (hoverBrush != null)
+          hoverBrush.Dispose();
         hoverBrush = new SolidBrush(hoverColor);
       }
     }
@@ -167,6 +173,15 @@ namespace NewDemo.CommonControls
         if (Pressed != null)
           Pressed(this);
       }
+    }
+
+    protected override void Dispose(bool disposing)
+    {
+      if (disposing)
+        foreach (Brush b in new[] { shadowBrush, brush, pressedBrush, hoverBrush })
+          if (b != null)
+            b.Dispose();
+      base.Dispose(disposing);
     }
 
     private void panel1_MouseLeave(object sender, EventArgs e)

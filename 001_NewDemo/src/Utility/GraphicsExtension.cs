@@ -11,7 +11,8 @@ namespace NewDemo.Utility
     {
       // The smoothing mode stays set on the caller's Graphics after this returns.
       g.SmoothingMode=SmoothingMode.AntiAlias;
-      g.FillPath(brush,GetRoundedRect(rect,r));
+      using (GraphicsPath path=GetRoundedRect(rect,r))
+        g.FillPath(brush,path);
     }
 
     /// <summary>
