@@ -46,6 +46,36 @@ namespace NewDemo.Tests
             Assert.Equal(result.ViewCenter, comparison.ViewCenter);
         }
 
+        /// <summary>The first column of the middle row whose red channel is past half.</summary>
+        private static int edgeOf(Bitmap bitmap)
+        {
+            int x = 0;
+            while (bitmap.GetPixel(x, bitmap.Height / 2).R < 128)
+                x++;
+            return x;
+        }
+
+        [Fact]
+        public void ASelectionInsideThePictureIsScaledOverTheSameAreaAsTheConventionalResult()
+        {
+            // Black up to column 60, red from there on.
+            using (Bitmap picture = new Bitmap(200, 120, PixelFormat.Format24bppRgb))
+            {
+                using (Graphics graphics = Graphics.FromImage(picture))
+                    graphics.FillRectangle(Brushes.Red, 60, 0, 140, 120);
+                picture.Save(PathOf("edge.bmp"), ImageFormat.Bmp);
+            }
+            LoadFile(PathOf("edge.bmp"));
+            Setup<TextBox>("textBoxFactor").Text = "200";
+            // Target and scaling: 400 % takes the middle 100x60 of the picture.
+            Press(Setup<RoundedRectButton>("mode4Button"));
+            Setup<TextBox>("textBoxFactor").Text = "400";
+            Assert.Equal(new Rectangle(50, 30, 100, 60), Job.Selection);
+            Press(Setup<ThemeButton>("buttonNext"));
+            PumpUntil(() => result.State == AlgoPresenter.AlgoPresenterState.Succeeded && comparison.State == AlgoPresenter.AlgoPresenterState.Succeeded);
+            Assert.InRange(edgeOf(result.TargetImage) - edgeOf(comparison.TargetImage), -2, 2);
+        }
+
         [Fact]
         public void EachComparisonMethodGivesAResultOfTheTargetSizeAndTheSwitchHidesIt()
         {
@@ -58,6 +88,8 @@ namespace NewDemo.Tests
                 PumpUntil(() => comparison.State == AlgoPresenter.AlgoPresenterState.Succeeded);
                 Assert.Equal(new Size(600, 180), comparison.TargetImage.Size);
                 Assert.Equal(keys[i], Settings.Text[Settings.CompareType]);
+                // Sharpening leaves the gradient's flat blue channel as it is.
+                Assert.InRange(comparison.TargetImage.GetPixel(300, 90).B, 198, 202);
             }
 
             SplitContainer sideBySide = Preview<SplitContainer>("sideBySide");

@@ -59,6 +59,11 @@ namespace NewDemo.Tests
             string indexed = SaveGradient("indexed.gif", 120, 80, ImageFormat.Gif);
             Assert.Contains("8 bits per channel", LoadFile(indexed));
             assertSizingShown(false);
+
+            Assert.Null(LoadFile(picture));
+            File.WriteAllText(PathOf("pictures/damaged.png"), "not a picture");
+            Assert.Equal("The file contains no readable image.", LoadFile(PathOf("pictures/damaged.png")));
+            assertSizingShown(false);
         }
 
         [Fact]
@@ -115,6 +120,17 @@ namespace NewDemo.Tests
             factor.Text = "1";
             Assert.Equal("The target size has to be between 10 and 40000 pixels in either dimension.", MessageOf(() => Press(next)));
             Assert.True(SetupPage.Visible);
+
+            // With a strict selection, a target side that was cleared and then typed again is valid.
+            Press(Setup<RoundedRectButton>("mode2Button"));
+            TextBox width = Setup<TextBox>("textBoxWidth"), height = Setup<TextBox>("textBoxHeight");
+            width.Text = "";
+            width.Text = "500";
+            Assert.NotEqual(Color.FromArgb(0xC0, 0x00, 0x30), width.ForeColor);
+            height.Text = "";
+            height.Text = "450";
+            Assert.Null(MessageOf(() => Press(next)));
+            Assert.True(PreviewPage.Visible);
         }
 
         [Fact]
