@@ -284,13 +284,13 @@ public partial class SetupPage : UserControl {
 	}
 
 	private void setAllInputsBack() {
-		// These ranges (10 to 40000 pixels, 50% to 400%) must match the checks in
-		// buttonNext_Pressed. Values out of range are shown in red but still accepted.
-		textBoxWidth.ForeColor = Job.TargetSize.Width >= 10 && Job.TargetSize.Width <= 40000 ? goodInputColor : badInputColor;
+		// These ranges must match the checks in buttonNext_Pressed. Values out of range are shown
+		// in red but still accepted.
+		textBoxWidth.ForeColor = Job.TargetSize.Width >= Job.MinSize && Job.TargetSize.Width <= Job.MaxSize ? goodInputColor : badInputColor;
 		textBoxWidth.BackColor = textBoxWidth.ReadOnly ? noInputBack : inputBack;
-		textBoxHeight.ForeColor = Job.TargetSize.Height >= 10 && Job.TargetSize.Height <= 40000 ? goodInputColor : badInputColor;
+		textBoxHeight.ForeColor = Job.TargetSize.Height >= Job.MinSize && Job.TargetSize.Height <= Job.MaxSize ? goodInputColor : badInputColor;
 		textBoxHeight.BackColor = textBoxHeight.ReadOnly ? noInputBack : inputBack;
-		textBoxFactor.ForeColor = Job.ScalingFactor * 100.0 >= 50.0 && Job.ScalingFactor * 100.0 <= 400.0 ? goodInputColor : badInputColor;
+		textBoxFactor.ForeColor = Job.ScalingFactor * 100.0 >= Job.MinScalingPercent && Job.ScalingFactor * 100.0 <= Job.MaxScalingPercent ? goodInputColor : badInputColor;
 		textBoxFactor.BackColor = textBoxFactor.ReadOnly ? noInputBack : inputBack;
 	}
 
@@ -554,10 +554,10 @@ public partial class SetupPage : UserControl {
 			MessageBox.Show("Please enter a valid number.", "A Sharper Scaling", MessageBoxButtons.OK, MessageBoxIcon.Error);
 		} else if (sizingInputState == SizingInputState.InsufficientSourceSize) {
 			MessageBox.Show("The source image is too small for these parameters.", "A Sharper Scaling", MessageBoxButtons.OK, MessageBoxIcon.Error);
-		} else if (Job.TargetSize.Width < 10 || Job.TargetSize.Width > 40000 || Job.TargetSize.Height < 10 || Job.TargetSize.Height > 40000) {
-			MessageBox.Show(string.Format("The target size has to be between {0} and {1} pixels in either dimension.", 10, 40000), "A Sharper Scaling", MessageBoxButtons.OK, MessageBoxIcon.Information);
-		} else if (Job.ScalingFactor * 100.0 < 50.0 || Job.ScalingFactor * 100.0 > 400.0) {
-			MessageBox.Show(string.Format("The scaling has to be between {0}% and {1}%.", 50, 400), "A Sharper Scaling", MessageBoxButtons.OK, MessageBoxIcon.Information);
+		} else if (Job.TargetSize.Width < Job.MinSize || Job.TargetSize.Width > Job.MaxSize || Job.TargetSize.Height < Job.MinSize || Job.TargetSize.Height > Job.MaxSize) {
+			MessageBox.Show(string.Format("The target size has to be between {0} and {1} pixels in either dimension.", Job.MinSize, Job.MaxSize), "A Sharper Scaling", MessageBoxButtons.OK, MessageBoxIcon.Information);
+		} else if (Job.ScalingFactor * 100.0 < Job.MinScalingPercent || Job.ScalingFactor * 100.0 > Job.MaxScalingPercent) {
+			MessageBox.Show(string.Format("The scaling has to be between {0}% and {1}%.", Job.MinScalingPercent, Job.MaxScalingPercent), "A Sharper Scaling", MessageBoxButtons.OK, MessageBoxIcon.Information);
 		} else {
 			Settings.Text["SizingMode"] = sizingMode.ToString();
 			Settings.Num["TargetWidth"] = Job.TargetSize.Width;
