@@ -50,7 +50,7 @@ namespace NewDemo
         public override void ApplyCompareSetting()
         {
             // Compare 0 shows "Result Preview". Any other value names the algorithm.
-            labelHeader.Text = Settings.Num["Compare"] == 0 ? "Result Preview" : "Result of  A Sharper Scaling";
+            labelHeader.Text = Settings.Num[Settings.Compare] == 0 ? "Result Preview" : "Result of  A Sharper Scaling";
         }
 
         protected override void Dispose(bool disposing)

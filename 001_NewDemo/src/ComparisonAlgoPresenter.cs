@@ -24,7 +24,7 @@ namespace NewDemo
       // IndexOf gives -1 for a missing or unknown saved key, so this falls back to the first item.
       // Setting SelectedIndex raises SelectedIndexChanged, which starts a recalculation during
       // construction.
-      comboBoxAlgo.SelectedIndex = Math.Max(Array.IndexOf(compareOptions, Settings.Text["CompareType"]), 0);
+      comboBoxAlgo.SelectedIndex = Math.Max(Array.IndexOf(compareOptions, Settings.Text[Settings.CompareType]), 0);
     }
 
     public event Action<AlgoPresenter> RecalculateStarting;
@@ -58,7 +58,7 @@ namespace NewDemo
     private void comboBoxAlgo_SelectedIndexChanged(object sender, EventArgs e)
     {
       // Saves the choice as a short key rather than an index.
-      Settings.Text["CompareType"] = compareOptions[comboBoxAlgo.SelectedIndex];
+      Settings.Text[Settings.CompareType] = compareOptions[comboBoxAlgo.SelectedIndex];
 
       if (comboBoxAlgo.SelectedItem is IAlgo)
       {

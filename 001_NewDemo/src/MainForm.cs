@@ -36,7 +36,7 @@ namespace NewDemo
           {
             previewPage.Visible = false;
             // The info text shows only when the Compare setting is non-zero.
-            labelInfo.Visible = Settings.Num["Compare"] != 0;
+            labelInfo.Visible = Settings.Num[Settings.Compare] != 0;
             setupPage.Visible = true;
           }
           else if (activePage == Workspace.Page.Setup)

@@ -111,7 +111,7 @@ public partial class SetupPage : UserControl {
 		SizingMode newMode = SizingMode.None;
 		// A missing or unparsable setting falls back to SelectionAndScaling.
 		try {
-			newMode = (SizingMode) Enum.Parse(typeof(SizingMode), Settings.Text["SizingMode"]);
+			newMode = (SizingMode) Enum.Parse(typeof(SizingMode), Settings.Text[Settings.SizingMode]);
 		} catch (Exception) {
 			newMode = SizingMode.SelectionAndScaling;
 		}
@@ -138,15 +138,15 @@ public partial class SetupPage : UserControl {
 					int selectionHeight = (int) Math.Round((double) selectionWidth * Job.InputImage.Height / Job.InputImage.Width);
 					Job.Selection = new Rectangle((Job.InputImage.Width - selectionWidth) / 2, (Job.InputImage.Height - selectionHeight) / 2, selectionWidth, selectionHeight);
 				}
-				Job.ScalingFactor = Settings.Num["Scaling"] * 0.01;
+				Job.ScalingFactor = Settings.Num[Settings.Scaling] * 0.01;
 				// guaranteed Job.Selection.Width > 0, Job.Selection.Height > 0
 				calculateTargetSize();
 			} else if (sizingMode == SizingMode.TargetAndScaling || sizingMode == SizingMode.SelectionAndStrictTarget || !isImageSmall) {
-				double targetWidth = Settings.Num["TargetWidth"];
-				double targetHeight = Settings.Num["TargetHeight"];
+				double targetWidth = Settings.Num[Settings.TargetWidth];
+				double targetHeight = Settings.Num[Settings.TargetHeight];
 				int newSelectionWidth;
 				if (sizingMode == SizingMode.TargetAndScaling) {
-					newSelectionWidth = Math.Max((int) Math.Round(targetWidth / (Settings.Num["Scaling"] * 0.01)), 1);
+					newSelectionWidth = Math.Max((int) Math.Round(targetWidth / (Settings.Num[Settings.Scaling] * 0.01)), 1);
 				} else {
 					// The selection area is aimed at the budget while keeping the target's aspect
 					// ratio. The next line caps it at twice the target width, so scaling never
@@ -164,12 +164,12 @@ public partial class SetupPage : UserControl {
 				newSelectionWidth = Math.Min(newSelectionWidth, (int) ((Job.InputImage.Height + 0.499999) * targetWidth / targetHeight));
 				int newSelectionHeight = (int) Math.Round(newSelectionWidth * targetHeight / targetWidth);
 				Job.Selection = new Rectangle((Job.InputImage.Width - newSelectionWidth) / 2, (Job.InputImage.Height - newSelectionHeight) / 2, newSelectionWidth, newSelectionHeight);
-				Job.TargetSize = new Size(Settings.Num["TargetWidth"], Settings.Num["TargetHeight"]);
+				Job.TargetSize = new Size(Settings.Num[Settings.TargetWidth], Settings.Num[Settings.TargetHeight]);
 				calculateFactor();
 			} else { // if sizingMode == SizingMode.StrictSelectionAndTarget && isImageSmall
 				Job.Selection = new Rectangle(0, 0, Job.InputImage.Width, Job.InputImage.Height);
-				int newTargetWidth = Settings.Num["TargetWidth"];
-				int newTargetHeight = Settings.Num["TargetHeight"];
+				int newTargetWidth = Settings.Num[Settings.TargetWidth];
+				int newTargetHeight = Settings.Num[Settings.TargetHeight];
 				// Only the larger target dimension from the settings is kept; the other follows
 				// the image's aspect ratio. When both are equal, the width is the one derived.
 				if (newTargetWidth > newTargetHeight) {
@@ -511,11 +511,11 @@ public partial class SetupPage : UserControl {
 
 	private void buttonLoadFile_Pressed(ThemeButton obj) {
 		// An empty setting means no folder is remembered.
-		if (Settings.Text["SourceFolder"] != "") {
-			openFileDialog.InitialDirectory = Settings.Text["SourceFolder"];
+		if (Settings.Text[Settings.SourceFolder] != "") {
+			openFileDialog.InitialDirectory = Settings.Text[Settings.SourceFolder];
 		}
 		if (openFileDialog.ShowDialog() == DialogResult.OK) {
-			Settings.Text["SourceFolder"] = Path.GetDirectoryName(openFileDialog.FileName);
+			Settings.Text[Settings.SourceFolder] = Path.GetDirectoryName(openFileDialog.FileName);
 			Job.ReleaseAll();
 			cropSelector.Image = null;
 			Bitmap image;
@@ -559,11 +559,11 @@ public partial class SetupPage : UserControl {
 		} else if (Job.ScalingFactor * 100.0 < Job.MinScalingPercent || Job.ScalingFactor * 100.0 > Job.MaxScalingPercent) {
 			MessageBox.Show(string.Format("The scaling has to be between {0}% and {1}%.", Job.MinScalingPercent, Job.MaxScalingPercent), "A Sharper Scaling", MessageBoxButtons.OK, MessageBoxIcon.Information);
 		} else {
-			Settings.Text["SizingMode"] = sizingMode.ToString();
-			Settings.Num["TargetWidth"] = Job.TargetSize.Width;
-			Settings.Num["TargetHeight"] = Job.TargetSize.Height;
+			Settings.Text[Settings.SizingMode] = sizingMode.ToString();
+			Settings.Num[Settings.TargetWidth] = Job.TargetSize.Width;
+			Settings.Num[Settings.TargetHeight] = Job.TargetSize.Height;
 			// Scaling is stored as a rounded percent; initialize multiplies it by 0.01.
-			Settings.Num["Scaling"] = (int) Math.Round(Job.ScalingFactor * 100.0);
+			Settings.Num[Settings.Scaling] = (int) Math.Round(Job.ScalingFactor * 100.0);
 			Workspace.MainUi.ActivePage = Workspace.Page.Preview;
 		}
 	}
@@ -582,7 +582,7 @@ public partial class SetupPage : UserControl {
 	}
 	
 	private void ApplyCompareSetting() {
-		bool isCompareRelevant = Settings.Num["Compare"] != 0;
+		bool isCompareRelevant = Settings.Num[Settings.Compare] != 0;
 		buttonExample1.Visible = isCompareRelevant;
 		buttonExample2.Visible = isCompareRelevant;
 		buttonExample3.Visible = isCompareRelevant;
