@@ -28,7 +28,7 @@ namespace NewDemo
 
 			// Создаём параметры кодирвсаня для формата TIFF: без сжатия
 			EncoderParameters tiffparam = new EncoderParameters(1);
-			tiffparam.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Compression, 6L);
+			tiffparam.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Compression, (long)EncoderValue.CompressionNone);
 			parameters.Add(ImageFormat.Tiff, tiffparam);
 		}
 		/// <summary>

@@ -15,10 +15,10 @@ namespace NewDemo
             ImageEncoder.parameters = new Dictionary<ImageFormat, EncoderParameters>();
             EncoderParameters p;
             p = new EncoderParameters(1);
-            p.Param[0] = new EncoderParameter(Encoder.Quality, (long)95);
+            p.Param[0] = new EncoderParameter(Encoder.Quality, 95L);
             ImageEncoder.parameters.Add(ImageFormat.Jpeg, p);
             p = new EncoderParameters(1);
-            p.Param[0] = new EncoderParameter(Encoder.Compression, (long)6);
+            p.Param[0] = new EncoderParameter(Encoder.Compression, (long)EncoderValue.CompressionNone);
             ImageEncoder.parameters.Add(ImageFormat.Tiff, p);
         }
 
