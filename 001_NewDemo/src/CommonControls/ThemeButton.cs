@@ -17,11 +17,11 @@ namespace NewDemo.CommonControls
     public ThemeButton()
     {
       DoubleBuffered = true;
-      Paint += panel1_Paint;
-      MouseDown += panel1_MouseDown;
-      MouseLeave += panel1_MouseLeave;
-      MouseMove += panel1_MouseMove;
-      MouseUp += panel1_MouseUp;
+      Paint += themeButton_Paint;
+      MouseDown += themeButton_MouseDown;
+      MouseLeave += themeButton_MouseLeave;
+      MouseMove += themeButton_MouseMove;
+      MouseUp += themeButton_MouseUp;
     }
 
     public event Action<ThemeButton> Pressed;
@@ -109,7 +109,7 @@ namespace NewDemo.CommonControls
 
     protected bool down;
     protected bool mouseOver;
-    private void panel1_Paint(object sender, PaintEventArgs e)
+    private void themeButton_Paint(object sender, PaintEventArgs e)
     {
       e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
       e.Graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
@@ -142,7 +142,7 @@ namespace NewDemo.CommonControls
         g.DrawImage(Icon, new Rectangle(size / 8, size / 8 - 1, size * 6 / 8, size * 6 / 8));
     }
 
-    private void panel1_MouseDown(object sender, MouseEventArgs e)
+    private void themeButton_MouseDown(object sender, MouseEventArgs e)
     {
       // A press counts only when it starts over the shape.
       if (mouseOver)
@@ -152,7 +152,7 @@ namespace NewDemo.CommonControls
       }
     }
 
-    private void panel1_MouseMove(object sender, MouseEventArgs e)
+    private void themeButton_MouseMove(object sender, MouseEventArgs e)
     {
       var newMouseOver = IsInside(e.Location);
       if (newMouseOver != mouseOver)
@@ -162,7 +162,7 @@ namespace NewDemo.CommonControls
       }
     }
 
-    private void panel1_MouseUp(object sender, MouseEventArgs e)
+    private void themeButton_MouseUp(object sender, MouseEventArgs e)
     {
       down = false;
       // Pressed fires on any release over the shape, even if the press began outside; a release
@@ -184,7 +184,7 @@ namespace NewDemo.CommonControls
       base.Dispose(disposing);
     }
 
-    private void panel1_MouseLeave(object sender, EventArgs e)
+    private void themeButton_MouseLeave(object sender, EventArgs e)
     {
       if (mouseOver)
       {
