@@ -157,23 +157,22 @@ namespace NewDemo.CommonControls
             var mx = selectionDrawRectangle.X + selectionDrawRectangle.Width / 2;
             var my = selectionDrawRectangle.Y + selectionDrawRectangle.Height / 2;
 
-            var sizeHandle = handleRange;
             var offsetHandle = 1;
 
             // Each handle is a 9-by-9 square (2 * 5 - 1) centred on the middle of a side.
-            r = new Rectangle(selectionDrawRectangle.Left - sizeHandle, my - sizeHandle, sizeHandle * 2 - offsetHandle, sizeHandle * 2 - offsetHandle);
+            r = new Rectangle(selectionDrawRectangle.Left - handleRange, my - handleRange, handleRange * 2 - offsetHandle, handleRange * 2 - offsetHandle);
             e.Graphics.FillRectangle(handleBrush, r);
             e.Graphics.DrawRectangle(HandlePen, r);
 
-            r = new Rectangle(selectionDrawRectangle.Right - sizeHandle, my - sizeHandle, sizeHandle * 2 - offsetHandle, sizeHandle * 2 - offsetHandle);
+            r = new Rectangle(selectionDrawRectangle.Right - handleRange, my - handleRange, handleRange * 2 - offsetHandle, handleRange * 2 - offsetHandle);
             e.Graphics.FillRectangle(handleBrush, r);
             e.Graphics.DrawRectangle(HandlePen, r);
 
-            r = new Rectangle(mx - sizeHandle, selectionDrawRectangle.Top - sizeHandle, sizeHandle * 2 - offsetHandle, sizeHandle * 2 - offsetHandle);
+            r = new Rectangle(mx - handleRange, selectionDrawRectangle.Top - handleRange, handleRange * 2 - offsetHandle, handleRange * 2 - offsetHandle);
             e.Graphics.FillRectangle(handleBrush, r);
             e.Graphics.DrawRectangle(HandlePen, r);
 
-            r = new Rectangle(mx - sizeHandle, selectionDrawRectangle.Bottom - sizeHandle, sizeHandle * 2 - offsetHandle, sizeHandle * 2 - offsetHandle);
+            r = new Rectangle(mx - handleRange, selectionDrawRectangle.Bottom - handleRange, handleRange * 2 - offsetHandle, handleRange * 2 - offsetHandle);
             e.Graphics.FillRectangle(handleBrush, r);
             e.Graphics.DrawRectangle(HandlePen, r);
           }
@@ -284,10 +283,10 @@ namespace NewDemo.CommonControls
       else
       {
         var oldRectangle = selectionDrawRectangle;
-        // nonPriorityRange collects x values and priorityRange y values of the area to repaint; if
-        // either stays empty, the union of old and new frames is repainted instead.
-        var nonPriorityRange = Range.Empty;
-        var priorityRange = Range.Empty;
+        // xRange collects the x values and yRange the y values of the area to repaint; if either
+        // stays empty, the union of old and new frames is repainted instead.
+        var xRange = Range.Empty;
+        var yRange = Range.Empty;
 
         switch (frameDragging)
         {
@@ -297,7 +296,7 @@ namespace NewDemo.CommonControls
               // put; clamped so the left edge stays in the image and width is at least 1.
               int cx = frameDragStartRectangle.Width - e.Location.X + frameDragStart.X;
               cx = Math.Min(cx, frameDragStartRectangle.Width - imageDrawRect.Left + frameDragStartRectangle.X);
-              cx = Math.Max(cx, frameDragStartRectangle.Width - frameDragStartRectangle.Width + 1);
+              cx = Math.Max(cx, 1);
 
               if (Mode == ControlMode.FixedAspectRatio)
               {
@@ -319,9 +318,9 @@ namespace NewDemo.CommonControls
                 // Repaints from the old and new left edges, less the stroke, to the old and new
                 // midpoints plus a handle, covering the moved top and bottom handles; the right
                 // part is unchanged.
-                nonPriorityRange.Add(oldRectangle.X + oldRectangle.Width / 2 + handleRange, oldRectangle.X - (int)FramePen.Width - 1);
-                nonPriorityRange.Add(selectionDrawRectangle.X + selectionDrawRectangle.Width / 2 + handleRange, selectionDrawRectangle.X - (int)FramePen.Width - 1);
-                priorityRange.Add(selectionDrawRectangle.Y - (int)FramePen.Width - 1, selectionDrawRectangle.Bottom + (int)FramePen.Width + 1);
+                xRange.Add(oldRectangle.X + oldRectangle.Width / 2 + handleRange, oldRectangle.X - (int)FramePen.Width - 1);
+                xRange.Add(selectionDrawRectangle.X + selectionDrawRectangle.Width / 2 + handleRange, selectionDrawRectangle.X - (int)FramePen.Width - 1);
+                yRange.Add(selectionDrawRectangle.Y - (int)FramePen.Width - 1, selectionDrawRectangle.Bottom + (int)FramePen.Width + 1);
               }
               break;
             }
@@ -345,9 +344,9 @@ namespace NewDemo.CommonControls
             widthChanged = true;
             if (Mode != ControlMode.FixedAspectRatio)
             {
-              nonPriorityRange.Add(oldRectangle.X + oldRectangle.Width / 2 - handleRange, oldRectangle.Right + (int)FramePen.Width + 1);
-              nonPriorityRange.Add(selectionDrawRectangle.X + selectionDrawRectangle.Width / 2 - handleRange, selectionDrawRectangle.Right + (int)FramePen.Width + 1);
-              priorityRange.Add(selectionDrawRectangle.Y - (int)FramePen.Width - 1, selectionDrawRectangle.Bottom + (int)FramePen.Width + 1);
+              xRange.Add(oldRectangle.X + oldRectangle.Width / 2 - handleRange, oldRectangle.Right + (int)FramePen.Width + 1);
+              xRange.Add(selectionDrawRectangle.X + selectionDrawRectangle.Width / 2 - handleRange, selectionDrawRectangle.Right + (int)FramePen.Width + 1);
+              yRange.Add(selectionDrawRectangle.Y - (int)FramePen.Width - 1, selectionDrawRectangle.Bottom + (int)FramePen.Width + 1);
             }
             break;
 
@@ -357,7 +356,7 @@ namespace NewDemo.CommonControls
               // the image.
               int cy = frameDragStartRectangle.Height - e.Location.Y + frameDragStart.Y;
               cy = Math.Min(cy, frameDragStartRectangle.Height - imageDrawRect.Top + frameDragStartRectangle.Y);
-              cy = Math.Max(cy, frameDragStartRectangle.Height - frameDragStartRectangle.Height + 1);
+              cy = Math.Max(cy, 1);
 
               if (Mode == ControlMode.FixedAspectRatio)
               {
@@ -373,9 +372,9 @@ namespace NewDemo.CommonControls
               heightChanged = true;
               if (Mode != ControlMode.FixedAspectRatio)
               {
-                nonPriorityRange.Add(selectionDrawRectangle.X - (int)FramePen.Width - 1, selectionDrawRectangle.Right + (int)FramePen.Width + 1);
-                priorityRange.Add(oldRectangle.Y + oldRectangle.Height / 2 + handleRange, oldRectangle.Y - (int)FramePen.Width - 1);
-                priorityRange.Add(selectionDrawRectangle.Y + selectionDrawRectangle.Height / 2 + handleRange, selectionDrawRectangle.Y - (int)FramePen.Width - 1);
+                xRange.Add(selectionDrawRectangle.X - (int)FramePen.Width - 1, selectionDrawRectangle.Right + (int)FramePen.Width + 1);
+                yRange.Add(oldRectangle.Y + oldRectangle.Height / 2 + handleRange, oldRectangle.Y - (int)FramePen.Width - 1);
+                yRange.Add(selectionDrawRectangle.Y + selectionDrawRectangle.Height / 2 + handleRange, selectionDrawRectangle.Y - (int)FramePen.Width - 1);
               }
               break;
             }
@@ -397,9 +396,9 @@ namespace NewDemo.CommonControls
             heightChanged = true;
             if (Mode != ControlMode.FixedAspectRatio)
             {
-              nonPriorityRange.Add(selectionDrawRectangle.X - (int)FramePen.Width - 1, selectionDrawRectangle.Right + (int)FramePen.Width + 1);
-              priorityRange.Add(oldRectangle.Y + oldRectangle.Height / 2 - handleRange, oldRectangle.Bottom + (int)FramePen.Width + 1);
-              priorityRange.Add(selectionDrawRectangle.Y + selectionDrawRectangle.Height / 2 - handleRange, selectionDrawRectangle.Bottom + (int)FramePen.Width + 1);
+              xRange.Add(selectionDrawRectangle.X - (int)FramePen.Width - 1, selectionDrawRectangle.Right + (int)FramePen.Width + 1);
+              yRange.Add(oldRectangle.Y + oldRectangle.Height / 2 - handleRange, oldRectangle.Bottom + (int)FramePen.Width + 1);
+              yRange.Add(selectionDrawRectangle.Y + selectionDrawRectangle.Height / 2 - handleRange, selectionDrawRectangle.Bottom + (int)FramePen.Width + 1);
             }
             break;
 
@@ -416,8 +415,8 @@ namespace NewDemo.CommonControls
         }
 
         var region = new Rectangle();
-        if (nonPriorityRange.HasElements && priorityRange.HasElements)
-          region = new Rectangle(nonPriorityRange.Min, priorityRange.Min, nonPriorityRange.Extent, priorityRange.Extent);
+        if (xRange.HasElements && yRange.HasElements)
+          region = new Rectangle(xRange.Min, yRange.Min, xRange.Extent, yRange.Extent);
         else
         {
           region = Rectangle.Union(oldRectangle, selectionDrawRectangle);
