@@ -57,16 +57,16 @@ namespace CommandLineTool
                 switch (mode)
                 {
                     case 'h':
-                        scaling = (double)value / (double)original.Height * 100;
+                        scaling = (double)value / original.Height * 100;
                         scaled = new Size((int)Math.Round(original.Width * scaling * 0.01), value);
                         break;
                     case 's':
-                        scaling = (double)value;
+                        scaling = value;
                         scaled.Width = (int)Math.Round(original.Width * scaling * 0.01);
-                        scaled.Height = (int)Math.Round((double)scaled.Width * (double)original.Height / (double)original.Width);
+                        scaled.Height = (int)Math.Round((double)scaled.Width * original.Height / original.Width);
                         break;
                     case 'w':
-                        scaling = (double)value / (double)original.Width * 100;
+                        scaling = (double)value / original.Width * 100;
                         scaled = new Size(value, (int)Math.Round(original.Height * scaling * 0.01));
                         break;
                 }

@@ -45,7 +45,7 @@ namespace CommandLineTool
             ImageFormat format = null;
             bool valOk = false;
             bool formatOk = true;
-            bool makeBackup = false;
+            bool writeBack = false;
             bool allowOverwrite = false;
             bool retainMetadata = false;
             bool showHelp = false;
@@ -82,7 +82,7 @@ namespace CommandLineTool
                 else if (arg == "-b")
                 {
                     processed = true;
-                    makeBackup = true;
+                    writeBack = true;
                 }
                 else if (arg == "-o")
                 {
@@ -148,12 +148,12 @@ namespace CommandLineTool
                 return;
             }
 
-            if (!makeBackup && outputFilePath == "")
+            if (!writeBack && outputFilePath == "")
             {
                 Console.WriteLine("ERROR: No output file specified. (Use -B option to write the output back to the source file.) [11]");
                 return;
             }
-            if (makeBackup && outputFilePath != "")
+            if (writeBack && outputFilePath != "")
             {
                 Console.WriteLine("ERROR: Ambiguous output specified: file \"" + outputFilePath + "\" and write output back to source file (-B). [12]");
                 return;
@@ -168,7 +168,7 @@ namespace CommandLineTool
             if (valOk && formatOk)
             {
                 string errorInfo;
-                new Processor().Process(inputFilePath, makeBackup ? inputFilePath : outputFilePath, makeBackup || allowOverwrite, mode, val, retainMetadata, format, out errorInfo);
+                new Processor().Process(inputFilePath, writeBack ? inputFilePath : outputFilePath, writeBack || allowOverwrite, mode, val, retainMetadata, format, out errorInfo);
                 if (!string.IsNullOrEmpty(errorInfo))
                     Console.WriteLine(errorInfo);
             }
