@@ -186,13 +186,11 @@ namespace NewDemo
                 // array.
                 fixed (byte* pixels = image.pixels)
                 {
-
-                    byte* pixelsU = pixels;
                     for (int i = 0; i < processors.Length; i++)
                     {
                         // Strips are width*i/n to width*(i+1)/n. They cover every column once:
                         // width 10 on 4 cores gives 0-2, 2-5, 5-7, 7-10.
-                        processors[i].initialize(pixelsU, image.width * i / processors.Length, image.width * (i + 1) / processors.Length, image.width, image.height, wholePixels, partialPixel);
+                        processors[i].initialize(pixels, image.width * i / processors.Length, image.width * (i + 1) / processors.Length, image.width, image.height, wholePixels, partialPixel);
                         ThreadPool.QueueUserWorkItem(processors[i].BlurY);
                     }
                     // A pass must end before the next one starts. Rows and columns overlap, and
@@ -203,7 +201,7 @@ namespace NewDemo
                     }
                     for (int i = 0; i < processors.Length; i++)
                     {
-                        processors[i].initialize(pixelsU, image.height * i / processors.Length, image.height * (i + 1) / processors.Length, image.width, image.height, wholePixels, partialPixel);
+                        processors[i].initialize(pixels, image.height * i / processors.Length, image.height * (i + 1) / processors.Length, image.width, image.height, wholePixels, partialPixel);
                         ThreadPool.QueueUserWorkItem(processors[i].BlurX);
                     }
                     for (int i = 0; i < processors.Length; i++)
@@ -214,7 +212,7 @@ namespace NewDemo
                     // smoother kernel.
                     for (int i = 0; i < processors.Length; i++)
                     {
-                        processors[i].initialize(pixelsU, image.width * i / processors.Length, image.width * (i + 1) / processors.Length, image.width, image.height, wholePixels, partialPixel);
+                        processors[i].initialize(pixels, image.width * i / processors.Length, image.width * (i + 1) / processors.Length, image.width, image.height, wholePixels, partialPixel);
                         ThreadPool.QueueUserWorkItem(processors[i].BlurY);
                     }
                     for (int i = 0; i < processors.Length; i++)
@@ -223,7 +221,7 @@ namespace NewDemo
                     }
                     for (int i = 0; i < processors.Length; i++)
                     {
-                        processors[i].initialize(pixelsU, image.height * i / processors.Length, image.height * (i + 1) / processors.Length, image.width, image.height, wholePixels, partialPixel);
+                        processors[i].initialize(pixels, image.height * i / processors.Length, image.height * (i + 1) / processors.Length, image.width, image.height, wholePixels, partialPixel);
                         ThreadPool.QueueUserWorkItem(processors[i].BlurX);
                     }
                     for (int i = 0; i < processors.Length; i++)
