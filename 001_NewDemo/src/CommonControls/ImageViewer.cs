@@ -238,7 +238,7 @@ namespace NewDemo.CommonControls
       this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
       this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
       this.DoubleBuffered = true;
-      this.Name = "ImageViewer3";
+      this.Name = "ImageViewer";
       this.Size = new System.Drawing.Size(372, 368);
       this.ResumeLayout(false);
 
