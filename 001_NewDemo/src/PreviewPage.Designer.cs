@@ -93,8 +93,8 @@ namespace NewDemo
             this.viewFrameSelector.ImageRect = Job.Selection;
 
             System.Drawing.Size scaledViewSize = new System.Drawing.Size(
-                (int)Math.Round((double)this.assPreview.ViewSize.Width * (double)Job.Selection.Width / Job.TargetSize.Width),
-                (int)Math.Round((double)this.assPreview.ViewSize.Height * (double)Job.Selection.Height / Job.TargetSize.Height));
+                (int)Math.Round((double)this.assPreview.ViewSize.Width * Job.Selection.Width / Job.TargetSize.Width),
+                (int)Math.Round((double)this.assPreview.ViewSize.Height * Job.Selection.Height / Job.TargetSize.Height));
 
             this.viewFrameSelector.SelectionRectangle = new System.Drawing.Rectangle(
                 Job.Selection.X + (Job.Selection.Width - scaledViewSize.Width) / 2,
@@ -108,8 +108,8 @@ namespace NewDemo
         private void correctViewFrame()
         {
             System.Drawing.Size scaledViewSize = new System.Drawing.Size(
-                (int)Math.Round((double)this.assPreview.ViewSize.Width * (double)Job.Selection.Width / Job.TargetSize.Width),
-                (int)Math.Round((double)this.assPreview.ViewSize.Height * (double)Job.Selection.Height / Job.TargetSize.Height));
+                (int)Math.Round((double)this.assPreview.ViewSize.Width * Job.Selection.Width / Job.TargetSize.Width),
+                (int)Math.Round((double)this.assPreview.ViewSize.Height * Job.Selection.Height / Job.TargetSize.Height));
 
             System.Drawing.Rectangle viewFrame = Utility.RectangleExtension.CreateConcentric(this.viewFrameSelector.SelectionRectangle, scaledViewSize);
             Utility.RectangleExtension.MoveInside(ref viewFrame, Job.Selection);
@@ -213,7 +213,7 @@ namespace NewDemo
 
         private void buttonSaveClipboard_Pressed(CommonControls.ThemeButton obj)
         {
-            System.Windows.Forms.Clipboard.SetImage((System.Drawing.Image)this.assPreview.TargetImage);
+            System.Windows.Forms.Clipboard.SetImage(this.assPreview.TargetImage);
         }
 
         private void buttonSaveFile_Pressed(CommonControls.ThemeButton obj)
