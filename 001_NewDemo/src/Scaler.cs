@@ -84,7 +84,7 @@ namespace NewDemo
 		/// <summary>
 		/// Рамка вокруг обрабатываемого изображения.
 		/// </summary>
-		private const int border1 = 4, border2 = 8;
+		private const int sourceBorder = 4, targetBorder = 8;
 
 
 		Bitmap scaled;
@@ -128,63 +128,63 @@ namespace NewDemo
 		/// <param name="releaseSource">True: source будет уничтожено. False: не будет.</param>
 		unsafe public void Apply(ref Bitmap source, ref Bitmap target, Rectangle sourceRect, Size targetSize, bool releaseSource)
 		{
-			// Widens the selection by up to border1 source pixels on each side to give the scaler
-			// context. The padding counts each missing source pixel as two target pixels. For
-			// example, X = 3 gives 3 context pixels and 8 - 6 = 2 padding pixels.
+			// Widens the selection by up to sourceBorder source pixels on each side to give the
+			// scaler context. The padding counts each missing source pixel as two target pixels.
+			// For example, X = 3 gives 3 context pixels and 8 - 6 = 2 padding pixels.
 			Rectangle processRect = sourceRect;
 			// width of border around source 
-			int border1x = border2, border2x = border2;
-			if (processRect.X >= border1)
+			int leftBorder = targetBorder, rightBorder = targetBorder;
+			if (processRect.X >= sourceBorder)
 			{
-				processRect.Width += border1; processRect.X -= border1;
-				border1x = 0;
+				processRect.Width += sourceBorder; processRect.X -= sourceBorder;
+				leftBorder = 0;
 			}
 			else
 			if (processRect.X > 0)
 			{
 				processRect.Width += processRect.X;
-				border1x -= 2 * processRect.X;
+				leftBorder -= 2 * processRect.X;
 				processRect.X = 0;
 			}
 			// This is measured after the left side has been widened, so it is the number of source
 			// pixels still to the right of processRect.
-			if (source.Width - processRect.X - processRect.Width >= border1)
+			if (source.Width - processRect.X - processRect.Width >= sourceBorder)
 			{
-				processRect.Width += border1;
-				border2x = 0;
+				processRect.Width += sourceBorder;
+				rightBorder = 0;
 			}
 			else
 			if (source.Width - processRect.X - processRect.Width > 0)
 			{
 				// This is computed from the old width, so it has to come before Width is
 				// reassigned.
-				border2x -= 2 * (source.Width - processRect.X - processRect.Width);
+				rightBorder -= 2 * (source.Width - processRect.X - processRect.Width);
 				processRect.Width = source.Width - processRect.X;
 			}
 
 			// height of border around source 
-			int border1y = border2, border2y = border2;
-			if (processRect.Y >= border1)
+			int topBorder = targetBorder, bottomBorder = targetBorder;
+			if (processRect.Y >= sourceBorder)
 			{
-				processRect.Height += border1; processRect.Y -= border1;
-				border1y = 0;
+				processRect.Height += sourceBorder; processRect.Y -= sourceBorder;
+				topBorder = 0;
 			}
 			else
 			if (processRect.Y > 0)
 			{
 				processRect.Height += processRect.Y;
-				border1y -= 2 * processRect.Y;
+				topBorder -= 2 * processRect.Y;
 				processRect.Y = 0;
 			}
-			if (source.Height - processRect.Y - processRect.Height >= border1)
+			if (source.Height - processRect.Y - processRect.Height >= sourceBorder)
 			{
-				processRect.Height += border1;
-				border2y = 0;
+				processRect.Height += sourceBorder;
+				bottomBorder = 0;
 			}
 			else
 			if (source.Height - processRect.Y - processRect.Height > 0)
 			{
-				border2y -= 2 * (source.Height - processRect.Y - processRect.Height);
+				bottomBorder -= 2 * (source.Height - processRect.Y - processRect.Height);
 				processRect.Height = source.Height - processRect.Y;
 			}
 
@@ -204,14 +204,14 @@ namespace NewDemo
 
 			// The scaled bitmap is kept between calls and reallocated only when its size changes.
 			// It is always 24bpp, which the 3-byte offsets below rely on.
-			if (scaled == null || scaled.Width != parameters.TargetWidth + border1x + border2x || scaled.Height != parameters.TargetHeight + border1y + border2y)
+			if (scaled == null || scaled.Width != parameters.TargetWidth + leftBorder + rightBorder || scaled.Height != parameters.TargetHeight + topBorder + bottomBorder)
 			{
 				if (scaled != null)
 				{
 					scaled.Dispose();
 					scaled = null;
 				}
-				scaled = new Bitmap(parameters.TargetWidth + border1x + border2x, parameters.TargetHeight + border1y + border2y, PixelFormat.Format24bppRgb);
+				scaled = new Bitmap(parameters.TargetWidth + leftBorder + rightBorder, parameters.TargetHeight + topBorder + bottomBorder, PixelFormat.Format24bppRgb);
 			}
 
 			BitmapData sourceData = source.LockBits(new Rectangle(0, 0, source.Width, source.Height), ImageLockMode.ReadOnly, source.PixelFormat);
@@ -224,25 +224,25 @@ namespace NewDemo
 			byte* src = (byte*)sourceData.Scan0.ToPointer(), targ = (byte*)scaledData.Scan0.ToPointer();
 			// The target pointer skips the left and top padding, 3 bytes per pixel, so the scaler
 			// writes only the inner area.
-			Slice.ProcessAll(&parameters, processRect, src + processRect.X * parameters.SourceBytesPerPixel + processRect.Y * parameters.SourceStride, targ + border1x * 3 + border1y * scaledData.Stride);
+			Slice.ProcessAll(&parameters, processRect, src + processRect.X * parameters.SourceBytesPerPixel + processRect.Y * parameters.SourceStride, targ + leftBorder * 3 + topBorder * scaledData.Stride);
 
 			// construct a border around the image
-			for (int i = border1y; i < parameters.TargetHeight + border1y; i++)
+			for (int i = topBorder; i < parameters.TargetHeight + topBorder; i++)
 			{
 				// left
-				for (int j = 0; j < border1x * 3; j++)
-					*(targ + i * parameters.TargetStride + border1x * 3 - 1 - j) = *(targ + i * parameters.TargetStride + border1x * 3 + 2 - j);
+				for (int j = 0; j < leftBorder * 3; j++)
+					*(targ + i * parameters.TargetStride + leftBorder * 3 - 1 - j) = *(targ + i * parameters.TargetStride + leftBorder * 3 + 2 - j);
 
 				// right
-				for (int j = 0; j < border2x * 3; j++)
-					*(targ + i * parameters.TargetStride + (parameters.TargetWidth + border1x) * 3 + j) = *(targ + i * parameters.TargetStride + (parameters.TargetWidth + border1x - 1) * 3 + j);
+				for (int j = 0; j < rightBorder * 3; j++)
+					*(targ + i * parameters.TargetStride + (parameters.TargetWidth + leftBorder) * 3 + j) = *(targ + i * parameters.TargetStride + (parameters.TargetWidth + leftBorder - 1) * 3 + j);
 			}
 			// Top padding rows copy the first scaled row, including its already filled side
 			// padding, so each corner repeats the corner pixel.
 			for (int i = 0; i < scaled.Width * 3; i++)
 			{
-				byte value = *(targ + border1y * parameters.TargetStride + i);
-				for (int j = 0; j < border1y; j++)
+				byte value = *(targ + topBorder * parameters.TargetStride + i);
+				for (int j = 0; j < topBorder; j++)
 				{
 					*(targ + j * parameters.TargetStride + i) = value;
 				}
@@ -250,10 +250,10 @@ namespace NewDemo
 			// Bottom padding rows repeat the last scaled row the same way.
 			for (int i = 0; i < scaled.Width * 3; i++)
 			{
-				byte value = *(targ + (parameters.TargetHeight + border1y - 1) * parameters.TargetStride + i);
-				for (int j = 0; j < border2y; j++)
+				byte value = *(targ + (parameters.TargetHeight + topBorder - 1) * parameters.TargetStride + i);
+				for (int j = 0; j < bottomBorder; j++)
 				{
-					*(targ + (parameters.TargetHeight + border1y + j) * parameters.TargetStride + i) = value;
+					*(targ + (parameters.TargetHeight + topBorder + j) * parameters.TargetStride + i) = value;
 				}
 			}
 
@@ -281,7 +281,7 @@ namespace NewDemo
 				// TargetHeight.
 				double scaleX = (double)parameters.TargetWidth / processRect.Width, scaleY = (double)parameters.TargetHeight / processRect.Height;
 				g.DrawImage(scaled, new RectangleF(0, 0, targetSize.Width, targetSize.Height),
-					new RectangleF((float)(border1x + (sourceRect.X - processRect.X) * scaleX), (float)(border1y + (sourceRect.Y - processRect.Y) * scaleY),
+					new RectangleF((float)(leftBorder + (sourceRect.X - processRect.X) * scaleX), (float)(topBorder + (sourceRect.Y - processRect.Y) * scaleY),
 						(float)(sourceRect.Width * scaleX), (float)(sourceRect.Height * scaleY)),
 					GraphicsUnit.Pixel);
 			}

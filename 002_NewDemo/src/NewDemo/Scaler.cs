@@ -76,8 +76,8 @@ namespace NewDemo
             }
         }
 
-        const int border1 = 4;
-        const int border2 = 8;
+        const int sourceBorder = 4;
+        const int targetBorder = 8;
         private Bitmap scaled;
     }
 }
