@@ -33,7 +33,7 @@ namespace NewDemo.CommonControls
     const float r0Wait = 30;
     const float r1Wait = 8;
 
-    const int waitFrequency = 50;
+    const int waitPeriod = 50;
 
     static Brush[] waitBrush = new Brush[nWaitVisible];
     static ImageViewer()
@@ -147,7 +147,7 @@ namespace NewDemo.CommonControls
           }
 
         waitCount++;
-        Thread.Sleep(waitFrequency);
+        Thread.Sleep(waitPeriod);
       }
     }
 
